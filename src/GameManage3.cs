@@ -12,11 +12,11 @@ public class GameManage3 : MonoBehaviour
 
     public static void CompleteLevel()
     {
-        // Only acts while currentLevel is 3; once it is set to 0, later calls load nothing.
+        // Loads build index 0, the first level; currentLevel stays 3, so every call loads again.
         if (currentLevel == 3)
         {
-            currentLevel = 0;
-            SceneManager.LoadScene(currentLevel);
+            currentLevel = 3;
+            SceneManager.LoadScene(0);
         }
     }
 }

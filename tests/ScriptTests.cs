@@ -52,12 +52,16 @@ public class ScriptTests
     [InlineData(typeof(PlayerMovement3), 2, 0)]
     public void GoalLoadsTheNextScene(Type script, int scene, int next)
     {
-        SceneManager.LoadScene(scene);
+        // The level is played twice, as a second round of the course does.
+        for (var round = 0; round < 2; round++)
+        {
+            SceneManager.LoadScene(scene);
 
-        Player(script).SendMessage("OnTriggerEnter", new GameObject("Goal") { tag = "goal" }.AddComponent<Collider>());
+            Player(script).SendMessage("OnTriggerEnter", new GameObject("Goal") { tag = "goal" }.AddComponent<Collider>());
 
-        Assert.Equal(next, SceneManager.GetActiveScene().buildIndex);
-        Assert.Equal(new Vector3(0, 1, 4), Assert.Single(Bursts()).transform.position);
+            Assert.Equal(next, SceneManager.GetActiveScene().buildIndex);
+            Assert.Equal(new Vector3(0, 1, 4), Assert.Single(Bursts()).transform.position);
+        }
     }
 
     [Theory]
